@@ -37,7 +37,7 @@ public class EndTest : MonoBehaviour
     public void StartTest()
     {
         AttitudePanel.SetActive(true);
-        StartPanel.SetActive(true);
+        StartPanel.SetActive(false);
     }
     public void AddPoint1(int question)
     {
