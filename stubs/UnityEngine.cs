@@ -167,7 +167,6 @@ namespace UnityEngine
         public float g;
         public float b;
         public float a;
-        public static Color white = new Color { r = 1, g = 1, b = 1, a = 1 };
         public static Color green = new Color { g = 1, a = 1 };
 
         public override string ToString()
@@ -230,6 +229,6 @@ namespace UnityEngine.UI
 
     public class Image : Component
     {
-        public Color color = Color.white;
+        public Color color = new Color { r = 1, g = 1, b = 1, a = 1 };
     }
 }

@@ -31,6 +31,7 @@ public class GameTests
     public void LookingTurnsTheCamera()
     {
         Assert.Contains("Camera: (350.00, 20.00, 0.00)", Screen("look 10 5"));
+        Assert.Contains("Camera: (90.00, 0.00, 0.00)", Screen("look 0 -50"));
     }
 
     [Fact]

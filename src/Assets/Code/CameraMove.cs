@@ -19,6 +19,7 @@ public class CameraMove : MonoBehaviour
       float y = -Input.GetAxis("Mouse Y");
       Vector3 addAngle = new Vector3(y, x, 0) * rotateSpeed * Time.deltaTime;
       Vector3 newAngle = nowAngle + addAngle;
+      newAngle.x = System.Math.Clamp(newAngle.x - (nowAngle.x > 180 ? 360 : 0), -90, 90);
       cameraTransform.rotation = Quaternion.Euler(newAngle);
     }
 }
